@@ -209,9 +209,17 @@ namespace Ralnoza.ReplaceContract
 
             var TempPath = TemplatePath + "template.docx";
             var TargetFileName = TargetPath + fileName;
-            // File.Copy does not overwrite, so it throws when a file with this name already
-            // exists.
-            File.Copy(TempPath, TargetFileName);
+            // File.Copy does not overwrite: a missing template or a file with this name already
+            // there is reported and nothing is generated.
+            try
+            {
+                File.Copy(TempPath, TargetFileName);
+            }
+            catch (IOException ex)
+            {
+                MessageBox.Show("生成文档失败：" + ex.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
 
             using (var outputDocument = new TemplateProcessor(TargetFileName)
                 .SetRemoveContentControls(true)

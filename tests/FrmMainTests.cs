@@ -155,4 +155,20 @@ public class FrmMainTests : IDisposable
         Assert.Matches(new Regex(@"^\d{17}\.docx$"), Path.GetFileName(path));
         Assert.Contains("客户名称： \n", TextOf(path, out bool hasControls));
     }
+
+    [Fact]
+    public void GenerateReportsAnExistingFileOrAMissingTemplateInsteadOfThrowing()
+    {
+        string rules = "合同编号〓〓{{Datetime(yyyy)}}";
+        string path = Generate(rules);
+        using (var form = Start())
+        {
+            Find<TextBox>(form, "txtrule").Text = rules;
+            AnsweringNo(Find<Button>(form, "btnGenerate").PerformClick);
+            File.Delete("template/template.docx");
+            Find<TextBox>(form, "txtrule").Text = "合同编号〓〓x";
+            AnsweringNo(Find<Button>(form, "btnGenerate").PerformClick);
+        }
+        Assert.Equal(path, Directory.GetFiles("output").Single());
+    }
 }
