@@ -147,7 +147,7 @@ namespace Ralnoza.ReplaceContract
         private void btnGenerate_Click(object sender, EventArgs e)
         {
             // Fallback name part, replaced by the first date value found in the rules.
-            string fileNameListPart = string.Format("{0:yyyyMMddHHmmssfff}", DateTime.Now); //文件名列表
+            string datePart = string.Format("{0:yyyyMMddHHmmssfff}", DateTime.Now);
             string docTitle = "";
             string docSuffix = "";
             bool dateflag = false;
@@ -182,7 +182,7 @@ namespace Ralnoza.ReplaceContract
                     // from Value.
                     if (!dateflag && item.DateValue != null)
                     {
-                        fileNameListPart = item.DateValue;
+                        datePart = item.DateValue;
                         fieldContent.Fields.Add(new FieldContent(item.Key, item.DateValue));
                         dateflag = true;
                     }
@@ -202,7 +202,7 @@ namespace Ralnoza.ReplaceContract
             }
 
             // For example, title 小文档 and suffix 线下版本 give the name part plus "_小文档_线下版本.docx".
-            string fileName = fileNameListPart ?? "";
+            string fileName = datePart ?? "";
             fileName += string.IsNullOrWhiteSpace(docTitle) ? "" : "_" + docTitle;
             fileName += string.IsNullOrWhiteSpace(docSuffix) ? "" : "_" + docSuffix;
             fileName += ".docx";
