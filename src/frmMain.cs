@@ -202,7 +202,7 @@ namespace Ralnoza.ReplaceContract
             }
 
             // For example, title 小文档 and suffix 线下版本 give the name part plus "_小文档_线下版本.docx".
-            string fileName = datePart ?? "";
+            string fileName = datePart;
             fileName += string.IsNullOrWhiteSpace(docTitle) ? "" : "_" + docTitle;
             fileName += string.IsNullOrWhiteSpace(docSuffix) ? "" : "_" + docSuffix;
             fileName += ".docx";
